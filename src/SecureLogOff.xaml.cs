@@ -22,6 +22,7 @@ namespace Garralor.Kiosk
             // Opened read-only under HKLM; if the key is missing the handle is null and the later
             // read throws on the timer thread.
             myRegKey = myRegKey.OpenSubKey(@"SOFTWARE\Garralor\Cleanup");
+            Closed += (s, e) => { if (myRegKey != null) myRegKey.Close(); };
             if (File.Exists(App.rvm.kioskdata.Background))
             {
                 this.Background = new ImageBrush(new BitmapImage(new System.Uri(App.rvm.kioskdata.Background, UriKind.RelativeOrAbsolute)));

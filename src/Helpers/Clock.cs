@@ -18,8 +18,9 @@ namespace Garralor.Kiosk.Helpers
         public Clock()
         {
             // A DispatcherTimer ticks on the creating thread's dispatcher, which a tick needs
-            // because it may open the secure log-off dialog. The interval is not aligned to minute
-            // boundaries, so the shown time can lag the real clock by up to 60 seconds.
+            // because it may open the secure log-off dialog. The first tick comes 60 seconds after
+            // start; each tick then sets the interval to the next minute boundary, so a slow tick
+            // cannot step over a minute (and miss the daily reboot time).
             DispatcherTimer timer = new DispatcherTimer();
             timer.Interval = new TimeSpan(0, 0, 0, 60);            
             timer.Tick += timer_Elapsed;
@@ -48,6 +49,7 @@ namespace Garralor.Kiosk.Helpers
 
         private void timer_Elapsed(object sender, EventArgs e)
         {            
+            ((DispatcherTimer)sender).Interval = new TimeSpan(0, 0, 0, 60 - DateTime.Now.Second);
             if (this.PropertyChanged != null)
             {
                 this.PropertyChanged(this, new PropertyChangedEventArgs("ShortTime"));
