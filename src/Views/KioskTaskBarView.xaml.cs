@@ -103,11 +103,11 @@ namespace Garralor.Kiosk.Views
 
             // These are one-way bindings against the DataContext set above. Brush changes in the
             // view model reach this view, but the view never writes back.
-            Binding accentColorbinding = new Binding("ThemeColorBrush") { Mode = BindingMode.OneWay };
-            SetBinding(ThemeColorBrushProperty, accentColorbinding);
+            Binding themeColorbinding = new Binding("ThemeColorBrush") { Mode = BindingMode.OneWay };
+            SetBinding(ThemeColorBrushProperty, themeColorbinding);
 
-            Binding themeColorbinding = new Binding("AccentColorBrush") { Mode = BindingMode.OneWay };
-            SetBinding(AccentColorBrushProperty, themeColorbinding);
+            Binding accentColorbinding = new Binding("AccentColorBrush") { Mode = BindingMode.OneWay };
+            SetBinding(AccentColorBrushProperty, accentColorbinding);
 
             Binding textAccentColorbinding = new Binding("AccentTextColorBrush") { Mode = BindingMode.OneWay };
             SetBinding(AccentTextColorBrushProperty, textAccentColorbinding);

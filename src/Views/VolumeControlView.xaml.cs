@@ -38,10 +38,10 @@ namespace Garralor.Kiosk.Views
             catch (Exception)
             {
             }
-            Binding accentColorbinding = new Binding("ThemeColorBrush") { Mode = BindingMode.OneWay };
-            SetBinding(ThemeColorBrushProperty, accentColorbinding);
-            Binding themeColorbinding = new Binding("AccentColorBrush") { Mode = BindingMode.OneWay };
-            SetBinding(AccentColorBrushProperty, themeColorbinding);
+            Binding themeColorbinding = new Binding("ThemeColorBrush") { Mode = BindingMode.OneWay };
+            SetBinding(ThemeColorBrushProperty, themeColorbinding);
+            Binding accentColorbinding = new Binding("AccentColorBrush") { Mode = BindingMode.OneWay };
+            SetBinding(AccentColorBrushProperty, accentColorbinding);
         }
 
         private void MuteControl_MouseUp(object sender, MouseButtonEventArgs e)
