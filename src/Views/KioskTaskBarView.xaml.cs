@@ -6,7 +6,6 @@ using System.Windows.Media;
 using Forms = System.Windows.Forms;
 using Garralor.Kiosk.Sys;
 using System.Diagnostics;
-using System.Windows.Media;
 using Garralor.Kiosk.Data;
 
 namespace Garralor.Kiosk.Views
