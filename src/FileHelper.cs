@@ -24,14 +24,12 @@ namespace Garralor.Kiosk
 
         public static string TrimExtension(string myfilename)
         {
-            string myname = Path.GetFileNameWithoutExtension(myfilename);
-            return myname;
+            return Path.GetFileNameWithoutExtension(myfilename);
         }
 
         public static string TrimPath(string myfilename)
         {
-            string myname = Path.GetFileName(myfilename);
-            return myname;
+            return Path.GetFileName(myfilename);
         }
 
         public static void DisableFSRedirection()
