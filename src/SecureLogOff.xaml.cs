@@ -13,7 +13,7 @@ namespace Garralor.Kiosk
 {
     public partial class SecureLogOff : Window
     {
-        private System.Timers.Timer demotimer = new System.Timers.Timer();
+        private System.Timers.Timer cleanupTimer = new System.Timers.Timer();
         private RegistryKey myRegKey = Registry.LocalMachine;
         private int timecount;
         public SecureLogOff()
@@ -27,21 +27,21 @@ namespace Garralor.Kiosk
             {
                 this.Background = new ImageBrush(new BitmapImage(new System.Uri(App.rvm.kioskdata.Background, UriKind.RelativeOrAbsolute)));
             }
-            demotimer.Interval = 1000;
-            demotimer.Elapsed += new ElapsedEventHandler(Demotimer_Elapsed);
-            demotimer.Start();
+            cleanupTimer.Interval = 1000;
+            cleanupTimer.Elapsed += new ElapsedEventHandler(CleanupTimer_Elapsed);
+            cleanupTimer.Start();
             // Runs the scheduled cleanup task after the timer starts, so the timeout counts from
             // before the task launch.
             SystemCommands.ExecuteCommandSync("schtasks", "/Run /TN cleanup");
         }
-        private void Demotimer_Elapsed(object sender, ElapsedEventArgs e)
+        private void CleanupTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
             timecount = timecount + 1;
             // Ticks are one second apart, so a timeout of 2 minutes closes after 120 ticks even if
             // cleanup never reports done.
             if (timecount >= (App.rvm.kioskdata.SecureLogOffTimeout * 60))
             {
-                demotimer.Stop();
+                cleanupTimer.Stop();
                 Application.Current.Dispatcher.Invoke((Action)(() =>
                 {
                     Close();
@@ -53,7 +53,7 @@ namespace Garralor.Kiosk
                 // non-integer value makes the cast throw.
                 if ((int)myRegKey.GetValue("Complete") == 1)
                 {
-                    demotimer.Stop();
+                    cleanupTimer.Stop();
                     Application.Current.Dispatcher.Invoke((Action)(() =>
                     {
                         Close();
